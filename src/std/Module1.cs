@@ -1,3 +1,4 @@
+using System;
 using System.Resources;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
@@ -30,7 +31,7 @@ namespace std
         {
             if (16u <= *(uint*)((byte*)target + 20))
             {
-                Module1.delete(*(int*)target);
+                Module1.delete(*(IntPtr*)target);
             }
             *(int*)((byte*)target + 20) = 15;
             *(int*)((byte*)target + 16) = 0;
@@ -189,5 +190,63 @@ namespace std
         public static unsafe void CopyIota(NativeIota* target, NativeIota* source)
         {
         }
+    }
+
+    [Microsoft.VisualC.DebugInfoInPDB]
+    [Microsoft.VisualC.MiscellaneousBits(0x40)]
+    [System.Runtime.CompilerServices.NativeCppClass]
+    internal struct k
+    {
+    }
+}
+
+[Microsoft.VisualC.DebugInfoInPDB]
+[Microsoft.VisualC.MiscellaneousBits(0x40)]
+[System.Runtime.CompilerServices.NativeCppClass]
+internal struct PaperInfo
+{
+}
+
+internal static class Module1
+{
+    // Methods
+    public static unsafe void js(std.NativeString* target, std.NativeString* source, uint pos, uint count)
+    {
+        uint length = *(uint*)((byte*)source + 16) - pos;
+        if (count < length)
+        {
+            length = count;
+        }
+        sbyte* from = (16u <= *(uint*)((byte*)source + 20)) ? *(sbyte**)source : (sbyte*)source;
+        sbyte* to = (sbyte*)target;
+        if (16u <= length)
+        {
+            to = (sbyte*)Marshal.AllocHGlobal((int)length + 1);
+            *(sbyte**)target = to;
+            *(uint*)((byte*)target + 20) = length;
+        }
+        Buffer.MemoryCopy(from + pos, to, length, length);
+        to[length] = 0;
+        *(uint*)((byte*)target + 16) = length;
+    }
+
+    public static void delete(IntPtr pointer)
+    {
+        Marshal.FreeHGlobal(pointer);
+    }
+
+    public static unsafe void ja(zxing.NativeRecord* target, zxing.NativeRecord* source)
+    {
+        *target = *source;
+    }
+
+    public static unsafe void jb(zxing.NativeRecord* target)
+    {
+        *target = default(zxing.NativeRecord);
+    }
+
+    public static unsafe void tk(sbyte* pointer)
+    {
+        Marshal.FreeHGlobal((IntPtr)pointer);
     }
 }
