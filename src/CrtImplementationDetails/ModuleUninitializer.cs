@@ -7,7 +7,7 @@ using System.Security;
 using System.Security.Permissions;
 using System.Threading;
 
-namespace b
+namespace CrtImplementationDetails
 {
     internal class ModuleUninitializer : Stack
     {
