@@ -23,7 +23,7 @@ namespace std
             *(int*)((byte*)target + 20) = 15;
             *(int*)((byte*)target + 16) = 0;
             *(sbyte*)target = 0;
-            Module1.js(target, source, 0u, uint.MaxValue);
+            Module1.Assign(target, source, 0u, uint.MaxValue);
         }
 
         [System.Runtime.CompilerServices.SpecialName]
@@ -53,13 +53,13 @@ namespace zxing
         [System.Runtime.CompilerServices.SpecialName]
         public static unsafe void CopyRecord(NativeRecord* target, NativeRecord* source)
         {
-            Module1.ja(target, source);
+            Module1.CopyRecord(target, source);
         }
 
         [System.Runtime.CompilerServices.SpecialName]
         public static unsafe void ReleaseRecord(NativeRecord* target)
         {
-            Module1.jb(target);
+            Module1.ReleaseRecord(target);
         }
     }
 
@@ -210,7 +210,7 @@ internal struct PaperInfo
 internal static class Module1
 {
     // Methods
-    public static unsafe void js(std.NativeString* target, std.NativeString* source, uint pos, uint count)
+    public static unsafe void Assign(std.NativeString* target, std.NativeString* source, uint pos, uint count)
     {
         uint length = *(uint*)((byte*)source + 16) - pos;
         if (count < length)
@@ -235,17 +235,17 @@ internal static class Module1
         Marshal.FreeHGlobal(pointer);
     }
 
-    public static unsafe void ja(zxing.NativeRecord* target, zxing.NativeRecord* source)
+    public static unsafe void CopyRecord(zxing.NativeRecord* target, zxing.NativeRecord* source)
     {
         *target = *source;
     }
 
-    public static unsafe void jb(zxing.NativeRecord* target)
+    public static unsafe void ReleaseRecord(zxing.NativeRecord* target)
     {
         *target = default(zxing.NativeRecord);
     }
 
-    public static unsafe void tk(sbyte* pointer)
+    public static unsafe void FreeBuffer(sbyte* pointer)
     {
         Marshal.FreeHGlobal((IntPtr)pointer);
     }

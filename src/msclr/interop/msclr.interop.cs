@@ -66,7 +66,7 @@ namespace msclr.interop
         {
             if (disposing)
             {
-                Module1.tk(this._ptr);
+                Module1.FreeBuffer(this._ptr);
             }
             else
             {
@@ -76,7 +76,7 @@ namespace msclr.interop
 
         private unsafe void ReleaseBuffer()
         {
-            Module1.tk(this._ptr);
+            Module1.FreeBuffer(this._ptr);
         }
 
         public void Dispose()
